@@ -1,0 +1,19 @@
+using Easyflow;
+using UnityEngine;
+
+
+[ExecuteInEditMode]
+[AddComponentMenu("Image Effects/Edge Detection (Color)")]
+public class EdgeDetectEffect : ImageEffectBase
+{
+	public float threshold = 0.2f;
+	
+	// Called by camera to apply image effect
+	void OnRenderImage (RenderTexture source, RenderTexture destination)
+	{
+		// The shader gets the threshold squared, e.g. 0.2 gives 0.04.
+		material.SetFloat("_Treshold", this.threshold * this.threshold);
+		
+		Graphics.Blit (source, destination, material);
+	}
+}

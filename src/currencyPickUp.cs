@@ -1,0 +1,36 @@
+using UnityEngine;
+using System.Collections;
+
+public class currencyPickUp : MonoBehaviour {
+    public GameObject currency;
+    private GameObject currencyInstance;
+	public AudioClip coinhit;
+	// Use this for initialization
+	void Start () {
+        currencyInstance = Instantiate(currency, transform.position, Quaternion.Euler(0, transform.localEulerAngles.y, 0)) as GameObject;
+		
+	}
+	
+	void OnTriggerEnter (Collider obj) {
+
+        if (obj.gameObject.tag == "Player")
+        {
+			audio.clip = coinhit;
+			audio.Play();
+            // Removes the visible coin; the trigger then stays off for good, since respawn never
+            // turns it back on.
+            Destroy(currencyInstance);
+
+
+            StartCoroutine("respawn");
+        }
+	
+
+	}
+	IEnumerator respawn()
+	{
+        gameObject.collider.enabled = false;
+        yield return new WaitForSeconds(10);
+        StopCoroutine("respawn");
+	}
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class gamelvlsounds : MonoBehaviour {
+	
+	public AudioClip lvlcomplete;
+	public AudioClip playbgsound;
+	
+	public static bool lvlsound;
+	
+	// Use this for initialization
+	void Start () {
+
+		lvlsound = false;
+		GetComponent<AudioSource> ().clip = playbgsound;
+		 audio.Play();
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		// Any script may set this static flag. Clearing it stops the clip restarting every frame.
+		if (lvlsound)
+		{
+			audio.Stop();
+			GetComponent<AudioSource> ().clip = lvlcomplete;
+			audio.Play();
+			lvlsound = false;
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class upgrade : MonoBehaviour {
+    public GUIText dollor;
+    public GUIText stars;
+	// Use this for initialization
+	void Start () {
+        // Currency is reset to 50000 whenever this screen starts.
+        Globalvar.currency = 50000;
+        dollor.text = string.Empty + Globalvar.currency;
+        stars.text = string.Empty + Globalvar.stars;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        // Refreshed every frame so pickups elsewhere show at once.
+        dollor.text = string.Empty + Globalvar.currency;
+        stars.text = string.Empty + Globalvar.stars;
+	}
+}
