@@ -41,6 +41,7 @@ public class Store : MonoBehaviour {
 		GoogleIABManager.purchaseFailedEvent += purchaseFailedEvent;
 		GoogleIABManager.queryInventorySucceededEvent += queryInventorySucceededEvent;
 		GoogleIABManager.queryInventoryFailedEvent += queryInventoryFailedEvent;
+		GoogleIAB.queryInventory( new string[] { "com.cyrivo.realneonracing.removeads", "com.cyrivo.realneonracing.unlockallvehicles", "com.cyrivo.realneonracing.unlockall" } );
 		onTimeclick = false;
 	}
 

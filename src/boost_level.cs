@@ -28,7 +28,8 @@ public class boost_level : MonoBehaviour {
             Globalvar.autoBoost = true;
             RGKCar_Nitro.blurnitro = true;
 			audio.clip = nitrohit;
-			audio.Play();
+			if (!optionScreen.soundbool)
+				audio.Play();
             Destroy(nitroInstance);
 
             // Effect is spawned turned 180 degrees from the pickup.

@@ -16,9 +16,9 @@ public class currencyPickUp : MonoBehaviour {
         if (obj.gameObject.tag == "Player")
         {
 			audio.clip = coinhit;
-			audio.Play();
-            // Removes the visible coin; the trigger then stays off for good, since respawn never
-            // turns it back on.
+			if (!optionScreen.soundbool)
+				audio.Play();
+            // Removes the visible coin; respawn brings it and the trigger back 10 seconds later.
             Destroy(currencyInstance);
 
 
@@ -31,6 +31,11 @@ public class currencyPickUp : MonoBehaviour {
 	{
         gameObject.collider.enabled = false;
         yield return new WaitForSeconds(10);
+        if (currencyInstance == null)
+        {
+            currencyInstance = Instantiate(currency, transform.position, Quaternion.Euler(0, transform.localEulerAngles.y, 0)) as GameObject;
+        }
+        gameObject.collider.enabled = true;
         StopCoroutine("respawn");
 	}
 }

@@ -12,6 +12,7 @@ public class gamelvlsounds : MonoBehaviour {
 
 		lvlsound = false;
 		GetComponent<AudioSource> ().clip = playbgsound;
+		if (!optionScreen.musicbool)
 		 audio.Play();
 
 	}
@@ -24,6 +25,7 @@ public class gamelvlsounds : MonoBehaviour {
 		{
 			audio.Stop();
 			GetComponent<AudioSource> ().clip = lvlcomplete;
+			if (!optionScreen.soundbool)
 			audio.Play();
 			lvlsound = false;
 		}

@@ -25,6 +25,9 @@ public class loading : MonoBehaviour
         // 348.75 by 82.5 on the 1280 by 800 page; on a 1920 by 1080 screen this gives about 523 by
         // 111 pixels.
         GuiTextureSizer(loadingimg, 348.75f, 82.5f);
+        // Level 1 is open from the start: a mode never saved counts as having one level unlocked.
+        foreach (string unlockedLevs in new string[] { GameEnums.careerModeUnlockedLevs, GameEnums.TimeModeUnlockedLevs, GameEnums.knockoutModeUnlockedLevs })
+            PlayerPrefs.SetInt(unlockedLevs, PlayerPrefs.GetInt(unlockedLevs, 1));
     }
 
     // Update is called once per frame
@@ -38,8 +41,7 @@ public class loading : MonoBehaviour
             // stays put.
             if (Globalvar.gamestates == "circuit")
             {
-                // Reads 0 when the key was never saved, so a fresh install stays here until the
-                // count is stored as above zero.
+                // Start stores 1 for a mode never saved, so a fresh install goes on to level 1.
                 if (PlayerPrefs.GetInt(GameEnums.careerModeUnlockedLevs) > 0)
                 {
                     // LoadLevel runs from Update, so while the condition holds it is asked again
