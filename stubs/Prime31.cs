@@ -1,6 +1,6 @@
 // Stand-in for Prime31's Google Play billing plugin. It answers unpaid: a purchase fails and an
-// inventory query finds nothing bought, unless a test has put the product in GoogleIAB.bought. As
-// the store does, it answers on a later frame, through the manager object that init makes.
+// inventory query finds nothing bought, unless a test has put the product in GoogleIAB.bought. It
+// answers after the call returns, on the frame of the manager object that init makes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -27,13 +27,25 @@ namespace Prime31
         /// <summary> Only a test marks a product bought. </summary>
         public static readonly HashSet<string> bought = new HashSet<string>();
 
+        /// <summary> Every product asked about, in order, for a test to read. </summary>
+        public static readonly List<string> asked = new List<string>();
+
         public static void init(string publicKey)
         {
             if (!GoogleIABManager.live) GoogleIABManager.live = new GameObject("GoogleIABManager").AddComponent<GoogleIABManager>();
         }
 
-        public static void queryInventory(string[] skus) => GoogleIABManager.live.answers.Enqueue(() => GoogleIABManager.QueryAnswer(skus));
-        public static void purchaseProduct(string sku, string developerPayload) => GoogleIABManager.live.answers.Enqueue(() => GoogleIABManager.PurchaseAnswer(sku));
+        public static void queryInventory(string[] skus)
+        {
+            asked.AddRange(skus);
+            GoogleIABManager.live.answers.Enqueue(() => GoogleIABManager.QueryAnswer(skus));
+        }
+
+        public static void purchaseProduct(string sku, string developerPayload)
+        {
+            asked.Add(sku);
+            GoogleIABManager.live.answers.Enqueue(() => GoogleIABManager.PurchaseAnswer(sku));
+        }
     }
 
     public class GoogleIABManager : MonoBehaviour

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Prime31;
 using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -22,6 +23,9 @@ public abstract class SceneTest : IDisposable
         Screen.height = 800;
         Input.mouseHeld = false;
         Application.loadedLevel = -1;
+        optionScreen.soundbool = optionScreen.musicbool = PauseMenu.pausebool = false;
+        GoogleIAB.bought.Clear();
+        GoogleIAB.asked.Clear();
         Console.SetOut(log);
     }
 
