@@ -330,17 +330,16 @@ public class MotionTests : SceneTest
     {
         Transform track = Obj("track").AddComponent<rotateTrack>().transform, coin = Obj("coin").AddComponent<coinrotation>().transform;
         Transform planet = Obj("planet").AddComponent<spaceobjrotation>().transform, cam = Obj("cam").AddComponent<cameraTilt>().transform;
-        Obj("body").AddComponent<bodyrotation>();
         Input.acceleration = new Vector3(0.5f, -0.25f, 0);
         Frames(1, 1f);
         Assert.Equal(13, track.localEulerAngles.z, 3);
-        Assert.Equal((300f, 300f), (MathF(coin.localEulerAngles.y), MathF(coin.localEulerAngles.z)));
-        Assert.Equal((1f, 350f), (MathF(planet.localEulerAngles.y), MathF(planet.localEulerAngles.z)));
+        Assert.Equal((300f, 300f), (Round(coin.localEulerAngles.y), Round(coin.localEulerAngles.z)));
+        Assert.Equal((1f, 350f), (Round(planet.localEulerAngles.y), Round(planet.localEulerAngles.z)));
         Assert.Equal((0.5f, -0.25f), (cam.rotation.y, cam.rotation.x));
         Input.acceleration = new Vector3(0, 0, 0);
     }
 
-    static float MathF(float degrees) => (float)System.Math.Round(degrees, 2);
+    static float Round(float degrees) => (float)System.Math.Round(degrees, 2);
 
     [Fact]
     public void SmallStarts()
