@@ -4,6 +4,7 @@
 using System;
 using RacingGameKit;
 using UnityEngine;
+using static Scene;
 
 static class Program
 {
@@ -66,7 +67,7 @@ static class Program
                 });
                 break;
             case 1:
-                MainCamera(Obj("Main Camera", 0, 0, -10));
+                MainCamera();
                 GameObject glow = Obj("glow");
                 glow.AddComponent<Renderer>();
                 Script<selectMode>(Obj("modes"), m =>
@@ -112,43 +113,5 @@ static class Program
                 gameCamera.AddComponent<cameraView>();
                 break;
         }
-    }
-
-    static GameObject Obj(string name, float x = 0, float y = 0, float z = 0, string tag = "Untagged")
-    {
-        var g = new GameObject(name) { tag = tag };
-        g.transform.position = new Vector3(x, y, z);
-        return g;
-    }
-
-    static GameObject Box(string name, float x, float y, float z, string tag = "Untagged")
-    {
-        GameObject g = Obj(name, x, y, z, tag);
-        g.AddComponent<BoxCollider>();
-        return g;
-    }
-
-    static void MainCamera(GameObject g)
-    {
-        g.tag = "MainCamera";
-        g.AddComponent<Camera>();
-    }
-
-    static GUITexture Tex(string name, float x, float y, float w, float h)
-    {
-        GUITexture t = Obj(name, x, y).AddComponent<GUITexture>();
-        t.pixelInset = new Rect(0, 0, w, h);
-        t.texture = new Texture2D((int)w, (int)h);
-        return t;
-    }
-
-    // Fields a scene sets are in place before Awake, as Unity loads them.
-    static T Script<T>(GameObject g, Action<T> set) where T : MonoBehaviour
-    {
-        g.SetActive(false);
-        T s = g.AddComponent<T>();
-        set(s);
-        g.SetActive(true);
-        return s;
     }
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Scene;
 
 public class MenuTests : SceneTest
 {

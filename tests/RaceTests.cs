@@ -3,6 +3,7 @@ using RacingGameKit;
 using RacingGameKit.TouchDrive;
 using UnityEngine;
 using Xunit;
+using static Scene;
 
 public class HudTests : SceneTest
 {

@@ -31,48 +31,6 @@ public abstract class SceneTest : IDisposable
 
     public void Dispose() => Console.SetOut(console);
 
-    protected static GameObject Obj(string name, float x = 0, float y = 0, float z = 0, string tag = "Untagged")
-    {
-        var g = new GameObject(name) { tag = tag };
-        g.transform.position = new Vector3(x, y, z);
-        return g;
-    }
-
-    /// <summary> A box collider of size 1; with the main camera at the origin the screen centre
-    /// (640, 400) looks at world (0, 0), and each world unit is 80 pixels. </summary>
-    protected static GameObject Box(string name, float x, float y, float z, string tag = "Untagged")
-    {
-        GameObject g = Obj(name, x, y, z, tag);
-        g.AddComponent<BoxCollider>();
-        return g;
-    }
-
-    protected static Camera MainCamera(GameObject g = null)
-    {
-        g = g ?? Obj("Main Camera", 0, 0, -10);
-        g.tag = "MainCamera";
-        return g.AddComponent<Camera>();
-    }
-
-    /// <summary> A GUI texture at a viewport position with a blank placeholder texture. </summary>
-    protected static GUITexture Tex(string name, float x, float y, float w, float h)
-    {
-        GUITexture t = Obj(name, x, y).AddComponent<GUITexture>();
-        t.pixelInset = new Rect(0, 0, w, h);
-        t.texture = new Texture2D((int)w, (int)h);
-        return t;
-    }
-
-    /// <summary> Adds a script with the fields a scene sets before Awake, as Unity loads them. </summary>
-    protected static T Script<T>(GameObject g, Action<T> set = null) where T : MonoBehaviour
-    {
-        g.SetActive(false);
-        T s = g.AddComponent<T>();
-        set?.Invoke(s);
-        g.SetActive(true);
-        return s;
-    }
-
     protected static void Frames(int n = 1, float seconds = 1f / 60f)
     {
         for (int i = 0; i < n; i++) Host.Frame(seconds);
