@@ -186,6 +186,46 @@ public class cameraTwin: MonoBehaviour
 					
 					
 					break;
+				case "lvl_7":
+					if(index==6)
+					{
+					Globalvar.levelno=7;
+
+						Application.LoadLevel(3);
+					}
+					
+					
+					break;
+				case "lvl_8":
+					if(index==7)
+					{
+					Globalvar.levelno=8;
+
+						Application.LoadLevel(3);
+					}
+					
+					
+					break;
+				case "lvl_9":
+					if(index==8)
+					{
+					Globalvar.levelno=9;
+
+						Application.LoadLevel(3);
+					}
+					
+					
+					break;
+				case "lvl_10":
+					if(index==9)
+					{
+					Globalvar.levelno=10;
+
+						Application.LoadLevel(3);
+					}
+					
+					
+					break;
 				case "back_btn" :
 					break;
 				case "home_btn":
@@ -238,8 +278,8 @@ public class cameraTwin: MonoBehaviour
 			//swipe left
 			if(currentSwipe.x < 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f)
 			{
-				// Index can reach 9, past any level case here, and place[index] must have that
-				// many entries or the Lerp throws.
+				// Index can reach 9, level 10's case, and place[index] must have that many
+				// entries or the Lerp throws.
 				if(index<9)
 				{
 				index++;

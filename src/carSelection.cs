@@ -43,11 +43,16 @@ public class carSelection : MonoBehaviour
 
 	bool[] equiped=new bool[12];
 
+	/// <summary>
+	/// The saved unlock keys of cars[1] to cars[6], which the store's unlocks write too.
+	/// </summary>
+	string[] carkeys={"",GameEnums.car2unlock,GameEnums.car3unlock,GameEnums.car4unlock,GameEnums.car5unlock,GameEnums.car6unlock,GameEnums.car7unlock};
+
 	// Use this for initialization
 	void Start ()
 	{
-	// Only cars[0] starts unlocked, and carnum starts at 0, so the first car is treated as the
-	// equipped one.
+	// cars[0] starts unlocked, with each car whose saved key is "true"; carnum starts at 0, so
+	// the first car is treated as the equipped one.
 	carInst=(GameObject) Instantiate(cars[0],spawbPos.position,Quaternion.Euler(new Vector3(0,spawbPos.localEulerAngles.y,0)));
 				temp=carInst;
 			Globalvar.car=carUpgrades;
@@ -58,6 +63,9 @@ public class carSelection : MonoBehaviour
 		nomoney.enabled=false;
 
 		carstatus[0]="unlocked";
+		for(int i=1;i<cars.Length && i<carkeys.Length;i++)
+			if(PlayerPrefs.GetString(carkeys[i])=="true")
+				carstatus[i]="unlocked";
 	}
 
 
@@ -175,11 +183,13 @@ public class carSelection : MonoBehaviour
 		{
 			Debug.Log("car currency "+Globalvar.currency);
 
-				// Buying needs carcost no more than currency and a still-locked car; the new
-				// balance is saved to PlayerPrefs at once.
+				// Buying needs carcost no more than currency and a still-locked car; the car's key
+				// and the new balance are saved to PlayerPrefs at once.
 				if(temp.GetComponent<carinfo>().carcost<= Globalvar.currency && carstatus[index]!="unlocked"){
 
 					carstatus[index]="unlocked";
+					if(index<carkeys.Length)
+						PlayerPrefs.SetString(carkeys[index],"true");
 						equiped[index]=true;
 
 									// Only one car stays equipped: the previous carnum loses its

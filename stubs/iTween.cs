@@ -1,8 +1,9 @@
 // Stand-in for the iTween tweening plugin: a small working replacement that takes an object to the
 // hashed values ("x", "y", "z", "alpha") over "time" seconds after "delay", with linear easing, through
-// a component it adds to the object.
+// a component it adds to the object. A new tween of the same kind on an object replaces the one running there.
 using System;
 using System.Collections;
+using System.Linq;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
@@ -27,6 +28,11 @@ public class iTween : MonoBehaviour
 
     static void Launch(GameObject target, string kind, Hashtable args)
     {
+        foreach (iTween old in target.components.OfType<iTween>().Where(t => t.kind == kind).ToList())
+        {
+            old.enabled = false;
+            Destroy(old);
+        }
         iTween tween = target.AddComponent<iTween>();
         tween.kind = kind;
         tween.args = args;

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Scene;
@@ -107,8 +108,7 @@ public class LevelSelectTests : SceneTest
     {
         cam = Obj("cam", 0, 0, -10);
         MainCamera(cam);
-        Box("lvl_1", 0, 0, 0);
-        Box("lvl_2", 10, 0, 0);
+        for (int n = 1; n <= 10; n++) Box("lvl_" + n, 10 * (n - 1), 0, 0);
         Box("options", 3, 3, 0);
         overlay = Obj("OptionScreen");
         overlay.AddComponent<GUITexture>();
@@ -116,7 +116,7 @@ public class LevelSelectTests : SceneTest
         lockIcon = Tex("lock", 0, 0, 10, 10);
         Script<cameraTwin>(cam, c =>
         {
-            c.place = new[] { Obj("p1", 0, 0, -10).transform, Obj("p2", 10, 0, -10).transform, Obj("p3", 20, 0, -10).transform };
+            c.place = Enumerable.Range(0, 10).Select(i => Obj("p" + i, 10 * i, 0, -10).transform).ToArray();
             c.locked = Tex("locked", 0, 0, 10, 10); c._lock = lockIcon;
             c.back = Tex("back", 0, 0.9f, 100, 80); c.home = Tex("home", 0.9f, 0.9f, 100, 80);
         });
@@ -135,6 +135,16 @@ public class LevelSelectTests : SceneTest
         Tap(640, 400);
         Assert.Equal(2, Globalvar.levelno);
         Assert.Equal(3, Application.loadedLevel);
+
+        for (int i = 0; i < 9; i++)
+        {
+            Press(640, 400);
+            Release(400, 400);
+        }
+        Frames(300);
+        Assert.Equal(90, cam.transform.position.x, 2);
+        Tap(640, 400);
+        Assert.Equal(10, Globalvar.levelno);
     }
 
     [Fact]

@@ -291,14 +291,19 @@ public class FadeTests : SceneTest
     {
         GUITexture cover = Tex("cover", 0.5f, 0.5f, 1, 1);
         cover.color = new Color(0, 0, 0, 1);
-        Script<BgFade>(Obj("fade"), f => { f.fadeBg = cover; f.fadeInTime = 1; f.fadeOutTime = 2; });
-        Frames(70);
+        Script<BgFade>(Obj("fade"), f => { f.fadeBg = cover; f.fadeInTime = 2; f.fadeOutTime = 1; });
+        Frames(130);
         Assert.Equal(new Rect(0, 0, 1280, 800), cover.pixelInset);
         Assert.Equal(0f, cover.color.a);
         BgFade.mee.FadeOut();
-        Frames(65);
+        Frames(30);
         Assert.True(cover.color.a > 0.4f && cover.color.a < 0.6f);
-        Frames(65);
+        Frames(35);
+        Assert.Equal(1f, cover.color.a);
+        BgFade.mee.FadeIn();
+        Frames(10);
+        BgFade.mee.FadeOut();
+        Frames(130);
         Assert.Equal(1f, cover.color.a);
 
         GameObject panel = Obj("panel", 1.21f, 0.21f, 1.45f);
@@ -324,6 +329,10 @@ public class MotionTests : SceneTest
         Assert.Equal(0.04f, Graphics.lastBlit.mat.GetFloat("_Treshold"), 5);
         Assert.Same(effect.material, Graphics.lastBlit.mat);
         Assert.NotNull(Graphics.lastBlit.source);
+        Graphics.lastBlit = default;
+        effect.enabled = false;
+        cam.camera.Render();
+        Assert.Null(Graphics.lastBlit.mat);
     }
 
     [Fact]

@@ -9,7 +9,9 @@ public class ShowroomTests : SceneTest
     GUITexture buy, lockIcon;
     GUIText nomoney, buyText;
 
-    public ShowroomTests()
+    public ShowroomTests() => Build();
+
+    void Build()
     {
         MainCamera();
         Box("next", -3, 0, 0, "next_btn"); Box("pre", 3, 0, 0, "pre_btn");
@@ -71,6 +73,13 @@ public class ShowroomTests : SceneTest
         Assert.Equal(2, Application.loadedLevel);
         Tap(640 - 3 * 80, 400 + 3 * 80);
         Assert.Equal(0, Application.loadedLevel);
+
+        Host.NewScene();
+        Build();
+        Tap(640 + 3 * 80, 400);
+        Assert.False(lockIcon.enabled);
+        Assert.Equal("EQUIP", buyText.text);
+        Assert.Equal(300, Globalvar.currency);
     }
 
     [Fact]

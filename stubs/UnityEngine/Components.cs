@@ -60,8 +60,12 @@ namespace UnityEngine
             return new Ray(transform.position + new Vector3((position.x / Screen.width * 2 - 1) * w, (position.y / Screen.height * 2 - 1) * h, 0), transform.forward);
         }
 
-        /// <summary> Renders the camera's image: the image effects on it get it through OnRenderImage. </summary>
-        public void Render() => gameObject.Send("OnRenderImage", new RenderTexture(Screen.width, Screen.height, 24), null);
+        /// <summary> Renders the camera's image: its enabled image effects get it through OnRenderImage. </summary>
+        public void Render()
+        {
+            foreach (MonoBehaviour b in gameObject.components.OfType<MonoBehaviour>().Where(b => b.enabled).ToList())
+                b.Call("OnRenderImage", new RenderTexture(Screen.width, Screen.height, 24), null);
+        }
     }
 
     public sealed class Renderer : Behaviour { }
