@@ -10,7 +10,8 @@ public class barrelExplaosion : MonoBehaviour {
 
     void OnCollisionEnter(Collision obj)
     {
-        if (obj.gameObject.tag == "Player")
+        // Only the first player hit explodes; the barrel is already going.
+        if (obj.gameObject.tag == "Player" && explosioInstace == null)
         {
             Debug.Log("explod");
             explosioInstace = Instantiate(explosion, transform.position, Quaternion.identity) as GameObject;

@@ -49,11 +49,11 @@ public class boost_level : MonoBehaviour {
 	}
     IEnumerator fillNitro()
     {
-        // Adds only one frame's worth (deltaTime times 80), once per pickup, and only while below
-        // NitroLevel.
-        if (RGKCar_Nitro.NitroleftInstance < RGKCar_Nitro.NitroLevel)
+        // Adds deltaTime times 80 each frame while below NitroLevel.
+        while (RGKCar_Nitro.NitroleftInstance < RGKCar_Nitro.NitroLevel)
         {
             RGKCar_Nitro.NitroleftInstance += Time.deltaTime * 80;
+            yield return null;
         }
         yield return new WaitForSeconds(2);
         Debug.Log("increae ::" + RGKCar_Nitro.NitroleftInstance);

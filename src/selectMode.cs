@@ -66,6 +66,8 @@ public class selectMode : MonoBehaviour {
                         touched = true;
                         glow.renderer.enabled = true;
                     }
+                    else
+                        glow.renderer.enabled = false;
                     
                 }
                 else
@@ -84,6 +86,7 @@ public class selectMode : MonoBehaviour {
             if (Input.GetMouseButtonUp(0))
             {
                  Debug.Log("clickde");
+                glow.renderer.enabled = false;
                 ray = Camera.main.ScreenPointToRay(Input.mousePosition);
                 if (Physics.Raycast(ray, out hit))
                 {

@@ -193,11 +193,12 @@ public class NitroTests : SceneTest
     {
         PlayerPrefs.SetInt("Nitropowering", 4);
         Obj("player").AddComponent<nitronew>();
+        RGKCar_Nitro.NitroLevel = 3;
         Enter("Player");
-        Frames();
+        Frames(3);
         Assert.Equal(0, PlayerPrefs.GetInt("Nitropowering"));
         Assert.True(Globalvar.autoBoost && RGKCar_Nitro.blurnitro && audio.isPlaying);
-        Assert.Equal(80f / 60, RGKCar_Nitro.NitroleftInstance, 3);
+        Assert.Equal(3 * 80f / 60, RGKCar_Nitro.NitroleftInstance, 3);
         Assert.Null(GameObject.Find("bottle(Clone)"));
         Assert.NotNull(GameObject.Find("flash(Clone)"));
         Assert.False(pickup.collider.enabled);
@@ -345,7 +346,8 @@ public class MotionTests : SceneTest
         Assert.Equal(13, track.localEulerAngles.z, 3);
         Assert.Equal((300f, 300f), (Round(coin.localEulerAngles.y), Round(coin.localEulerAngles.z)));
         Assert.Equal((1f, 350f), (Round(planet.localEulerAngles.y), Round(planet.localEulerAngles.z)));
-        Assert.Equal((0.5f, -0.25f), (cam.rotation.y, cam.rotation.x));
+        Assert.Equal(0.436f, cam.rotation.y, 3);
+        Assert.Equal(-0.218f, cam.rotation.x, 3);
         Input.acceleration = new Vector3(0, 0, 0);
     }
 

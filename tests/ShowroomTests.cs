@@ -117,6 +117,10 @@ public class MoneyTests : SceneTest
         Frames();
         Assert.Equal("50200", dollars.text);
         Assert.Null(GameObject.Find("fx(Clone)"));
+        Globalvar.currency = 0;
+        Script<upgrade>(Obj("upgrade after a restart"), u => { u.dollor = dollars; u.stars = stars; });
+        Frames();
+        Assert.Equal("50200", dollars.text);
 
         GameObject coin = Obj("coin");
         Collider trigger = coin.AddComponent<BoxCollider>();

@@ -41,6 +41,12 @@ namespace UnityEngine
         public static Quaternion identity => new Quaternion(0, 0, 0, 1);
         public static Quaternion Euler(Vector3 euler) => Euler(euler.x, euler.y, euler.z);
 
+        public static Quaternion Normalize(Quaternion q)
+        {
+            float length = MathF.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
+            return length > 1e-5f ? new Quaternion(q.x / length, q.y / length, q.z / length, q.w / length) : identity;
+        }
+
         /// <summary> Degrees, applied about z, then x, then y, as Unity does. </summary>
         public static Quaternion Euler(float x, float y, float z) => Axis(0, 1, 0, y) * Axis(1, 0, 0, x) * Axis(0, 0, 1, z);
 
