@@ -11,6 +11,8 @@ public static class Globalvar
     public static int carUpgrade;
     public static bool hideHud;
     public static int currency;
+    /// <summary> The saved currency balance of a fresh install. </summary>
+    public const int startCurrency = 50000;
     public static int stars;
     public static float camDist;
     public static bool autoBoost;

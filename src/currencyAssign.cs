@@ -8,10 +8,9 @@ public class currencyAssign : MonoBehaviour {
         if (obj.collider.gameObject.tag == "Player")
         {
             Debug.Log("sctivated " + obj.gameObject.name);
-            // Adds 100 on every player entry, to the saved balance too (50000 on a fresh install, as
-            // upgrade reads it); the effect is spawned only once.
+            // Adds 100 on every player entry, to the saved balance too; the effect is spawned only once.
             Globalvar.currency += 100;
-            PlayerPrefs.SetInt("currency", PlayerPrefs.GetInt("currency", 50000) + 100);
+            PlayerPrefs.SetInt("currency", PlayerPrefs.GetInt("currency", Globalvar.startCurrency) + 100);
             if (effectInstance == null)
             {
                 effectInstance = Instantiate(effect, transform.position, Quaternion.identity) as GameObject;

@@ -5,8 +5,8 @@ public class upgrade : MonoBehaviour {
     public GUIText stars;
 	// Use this for initialization
 	void Start () {
-        // Currency is the saved balance; a fresh install starts with 50000.
-        Globalvar.currency = PlayerPrefs.GetInt("currency", 50000);
+        // Currency is the saved balance; a fresh install starts with startCurrency.
+        Globalvar.currency = PlayerPrefs.GetInt("currency", Globalvar.startCurrency);
         dollor.text = string.Empty + Globalvar.currency;
         stars.text = string.Empty + Globalvar.stars;
 	}
