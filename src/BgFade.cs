@@ -1,5 +1,4 @@
 using UnityEngine;
-using ChartboostSDK;
 
 /// <summary>
 /// Full-screen background that fades in on start and can be faded out by other scripts through the

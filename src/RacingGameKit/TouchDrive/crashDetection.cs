@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using RacingGameKit.TouchDrive;
 
 namespace RacingGameKit.TouchDrive {
     public class crashDetection : MonoBehaviour {
