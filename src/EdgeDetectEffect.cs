@@ -12,7 +12,7 @@ public class EdgeDetectEffect : ImageEffectBase
 	void OnRenderImage (RenderTexture source, RenderTexture destination)
 	{
 		// The shader gets the threshold squared, e.g. 0.2 gives 0.04.
-		material.SetFloat("_Treshold", this.threshold * this.threshold);
+		material.SetFloat("_Treshold", threshold * threshold);
 		
 		Graphics.Blit (source, destination, material);
 	}

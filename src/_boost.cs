@@ -21,9 +21,8 @@ public class _boost : MonoBehaviour {
 	void fadeIn()
 	{
 		Color textureColor = guiTexture.color;
-		float hmm = Mathf.InverseLerp(0f, 1f, FadeTime/FadeMax);
 		
-		textureColor.a = hmm;
+		textureColor.a = Mathf.InverseLerp(0f, 1f, FadeTime/FadeMax);
 		guiTexture.color = textureColor;
 		if(fadein)
 		{

@@ -111,9 +111,7 @@ public class cameraTwin: MonoBehaviour
 			
 			if(Physics.Raycast(ray,out hitLevel))
 			{
-				string  name= hitLevel.collider.name;
-
-				switch (name)
+				switch (hitLevel.collider.name)
 				{
 
 				case "lvl_1":

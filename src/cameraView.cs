@@ -22,7 +22,7 @@ public class cameraView : MonoBehaviour {
 		camImg = GameObject.Find("camviewbtn").guiTexture;
         // Sizes the button from its inset against a 1280 wide page mapped to a 480 pixel short
         // side.
-        buttoncalculations(camImg.gameObject.guiTexture.pixelInset.width, camImg.gameObject.guiTexture.pixelInset.height, 1280, 480);
+        buttoncalculations(camImg.pixelInset.width, camImg.pixelInset.height, 1280, 480);
         // Example: a 128 by 64 inset gives xdash 48, ydash 10, zval 20, so on an 800 wide screen
         // the button is 80 by 40.
         camImg.pixelInset = new Rect(0, 0, Screen.width / ydashval, Screen.width / zval);

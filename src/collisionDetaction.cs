@@ -9,7 +9,7 @@ public class collisionDetaction : MonoBehaviour {
     private Racer_Register _raceReg;
 	// Use this for initialization
 	void Start () {
-        _raceReg = (Racer_Register)this.GetComponent(typeof(Racer_Register));
+        _raceReg = (Racer_Register)GetComponent(typeof(Racer_Register));
 		hit = false;
 		fire.renderer.enabled = false;
 		timer = 0;
@@ -35,7 +35,7 @@ public class collisionDetaction : MonoBehaviour {
 		if(obj.gameObject.tag=="side" || obj.gameObject.tag=="AI")
 		{
 
-			fire.transform.position = new Vector3(transform.position.x,transform.position.y,transform.position.z);
+			fire.transform.position = transform.position;
 			hit = true;
 			timer+=Time.deltaTime;
 			if(timer<0.18)

@@ -93,9 +93,8 @@ public class selectMode : MonoBehaviour {
 
                     if (hit.collider.transform.position.z < -7.5f)
                     {
-                        string colliderName = hit.collider.name;
                         // Collider names must match these strings exactly, including "survial".
-                        switch (colliderName)
+                        switch (hit.collider.name)
                         {
                             case "career":
 

@@ -17,7 +17,7 @@ public class textxml : MonoBehaviour
         loadingimg = GameObject.Find("loadingimg").guiTexture;
         // Uses the image's current inset as its design size; a zero width or height divides by
         // zero below.
-        buttoncalculations(loadingimg.gameObject.guiTexture.pixelInset.width, loadingimg.gameObject.guiTexture.pixelInset.height, 1280, 480);
+        buttoncalculations(loadingimg.pixelInset.width, loadingimg.pixelInset.height, 1280, 480);
         // Both sides are taken from screen width: width is screen width over ydashval, height is
         // that over the width-to-height ratio.
         loadingimg.pixelInset = new Rect(0, 0, Screen.width / ydashval, Screen.width / zval);

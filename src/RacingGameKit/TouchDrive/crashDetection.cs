@@ -57,10 +57,10 @@ namespace RacingGameKit.TouchDrive {
         {
             // Copies the marker position so the camera starts there, then tweens toward the car
             // over 4 seconds.
-            crashCam.transform.position = new Vector3(crashpos.transform.position.x, crashpos.transform.position.y, crashpos.transform.position.z);
+            crashCam.transform.position = crashpos.transform.position;
             crashCam.camera.enabled = true;
             _camera.camera.enabled = false;
-            iTween.MoveTo(crashCam.gameObject, iTween.Hash("x", transform.position.x, "y", transform.position.y, "z", transform.position.z, "time", 4, "easetype", "easeOutStrong"));
+            iTween.MoveTo(crashCam, iTween.Hash("x", transform.position.x, "y", transform.position.y, "z", transform.position.z, "time", 4, "easetype", "easeOutStrong"));
         }
         IEnumerator stopcar()
         {
