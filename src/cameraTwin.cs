@@ -23,7 +23,7 @@ public class cameraTwin: MonoBehaviour
 	GUITexture[] allChildren;
 	
 	float screenWidth;
-	float screenHight;
+	float screenHeight;
 	public GUITexture back;
 	public GUITexture home;
 	
@@ -69,7 +69,7 @@ public class cameraTwin: MonoBehaviour
 					optionScreen= GameObject.Find ("OptionScreen");
 							// The overlay textures are gathered once here and hidden, so Update
 							// and Mouseclicked can toggle the same array later.
-							screenHight=	optionScreen.guiTexture.pixelInset.height ;
+							screenHeight=	optionScreen.guiTexture.pixelInset.height ;
 
 				screenWidth=	optionScreen.guiTexture.pixelInset.width ;
 				allChildren = optionScreen.GetComponentsInChildren<GUITexture>(); 

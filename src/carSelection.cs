@@ -134,7 +134,7 @@ public class carSelection : MonoBehaviour
 
 		carUpgrade ();
 
-		upgardestat();
+		upgradestat();
 	}
 
 	void carUpgrade()
@@ -147,7 +147,7 @@ public class carSelection : MonoBehaviour
 				}
 	}
 
-	void upgardestat()
+	void upgradestat()
 	{
 		if (carstatus [index] == "unlocked") {
 			_lock.enabled=false;

@@ -24,20 +24,20 @@ public class mainMenu : MonoBehaviour {
     private float title3dWidth;
     private float arrowWidth;
     private float initialScreenWidth;
-    private float initialScreenHieght;
+    private float initialScreenHeight;
     private float widthOffset;
-    private float hightOffset;
+    private float heightOffset;
 	// Use this for initialization
 	void Awake (){
         // A negative timeout keeps the device screen from dimming while the menu is shown.
         Screen.sleepTimeout = -1;
         initialScreenWidth = 649;
-        initialScreenHieght = 649;
+        initialScreenHeight = 649;
         // Both factors divide Screen.width by 649, so a 1298 pixel wide screen doubles every inset
         // size.
         widthOffset = Screen.width / initialScreenWidth;
         // The height factor also uses Screen.width, so width and height scale by the same ratio.
-        hightOffset = Screen.width / initialScreenHieght;
+        heightOffset = Screen.width / initialScreenHeight;
         Debug.Log("afhkjahf " + widthOffset);
         // The inset origin is taken from the transform position (a 0..1 viewport value), so the
         // inset sits near the anchor.
@@ -45,31 +45,31 @@ public class mainMenu : MonoBehaviour {
             PlayBtn.transform.position.x,
             PlayBtn.transform.position.y,
             PlayBtn.pixelInset.width * widthOffset,
-            PlayBtn.pixelInset.height * hightOffset
+            PlayBtn.pixelInset.height * heightOffset
             );
         title.pixelInset = new Rect(
             title.transform.position.x,
             title.transform.position.y, 
             title.pixelInset.width * widthOffset, 
-            title.pixelInset.height * hightOffset
+            title.pixelInset.height * heightOffset
             );
         title2.pixelInset = new Rect(
             title2.transform.position.x,
             title2.transform.position.y,
             title2.pixelInset.width * widthOffset,
-            title2.pixelInset.height * hightOffset
+            title2.pixelInset.height * heightOffset
             );
         arrow.pixelInset = new Rect(
             arrow.transform.position.x,
             arrow.transform.position.y,
             arrow.pixelInset.width * widthOffset,
-            arrow.pixelInset.height * hightOffset
+            arrow.pixelInset.height * heightOffset
             );
         title3d.pixelInset = new Rect(
             title3d.transform.position.x,
             title3d.transform.position.y,
             title3d.pixelInset.width * widthOffset,
-            title3d.pixelInset.height * hightOffset
+            title3d.pixelInset.height * heightOffset
             );
 	}
 	

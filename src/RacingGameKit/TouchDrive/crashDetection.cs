@@ -4,7 +4,7 @@ using System.Collections;
 namespace RacingGameKit.TouchDrive {
     public class crashDetection : MonoBehaviour {
         public static bool crashed = false;
-        private GameObject _racemanger;
+        private GameObject _raceManager;
         private RaceUIMobileSample _instance;
         private GameObject outhit;
         private TouchDriveManager touching;
@@ -18,8 +18,8 @@ namespace RacingGameKit.TouchDrive {
         {
             _cameraInst = GameObject.Find("_GameCamera");
             _camera = ((Race_Camera)_cameraInst.transform.GetComponent(typeof(Race_Camera)));
-            _racemanger = GameObject.Find("_RaceManager");
-            _instance = _racemanger.transform.GetComponent("RaceUIMobileSample") as RaceUIMobileSample;
+            _raceManager = GameObject.Find("_RaceManager");
+            _instance = _raceManager.transform.GetComponent("RaceUIMobileSample") as RaceUIMobileSample;
             _touchManager = GameObject.Find("_RGKTouchDriveManager");
             touching = _touchManager.transform.GetComponent("TouchDriveManager") as TouchDriveManager;
             crashCam = GameObject.Find("crashCamera");
